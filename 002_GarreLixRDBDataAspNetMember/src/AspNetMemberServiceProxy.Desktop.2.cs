@@ -1,5 +1,4 @@
 namespace GarreLix.RDB.Data.AspNetMember {
-    using Solveno.Ore.ApiHelper;
     using System.ServiceModel;
     using System.Threading.Tasks;
     using System.Collections.Generic;

@@ -2,7 +2,7 @@ using System;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using GarreLix.RDB.Data.AspNetMember;
-using AspNetMemberShared;
+using AspNetMemberShared = GarreLix.RDB.Data.AspNetMember;
 using System.Linq;
 
 namespace GarreLix.RDB.Data.AspNetMember

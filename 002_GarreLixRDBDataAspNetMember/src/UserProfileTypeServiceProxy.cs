@@ -5,7 +5,7 @@ using System.Threading.Tasks;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
 using System.Xml.Serialization;
-using AspNetMemberShared;
+using AspNetMemberShared = GarreLix.RDB.Data.AspNetMember;
 
 namespace GarreLix.RDB.Data.AspNetMember
 {

@@ -416,3 +416,162 @@ namespace GarreLix.RDB.Data.AspNetMember
 
     } // class UserProfileTypePage
 } // GarreLix.RDB.Data.AspNetMember
+
+namespace GarreLix.RDB.Data.AspNetMember
+{
+    /// <summary>
+    /// Context of a service call. The first argument of every operation; it carries no data yet.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class CallContext
+    {
+    }
+
+    /// <summary>
+    /// A query expression over an entity set. An empty expression filters nothing.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class QueryExpresion
+    {
+    }
+
+    /// <summary>
+    /// One token of a sorter or filter expression.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class QToken
+    {
+        [DataMember]
+        public string TkName { get; set; }
+    }
+
+    /// <summary>
+    /// The tokens that may follow in a sorter or filter expression.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class TokenOptions
+    {
+        [DataMember]
+        public List<QToken> Options { get; set; }
+    }
+
+    /// <summary>
+    /// What every per-entity update result holds.
+    /// </summary>
+    public interface IUpdateResult
+    {
+        int OpStatus { get; set; }
+
+        int RelatedOpStatus { get; set; }
+    }
+
+    /// <summary>
+    /// The per-entity results of an AddOrUpdateEntities call, one for each entity sent.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class ChangeOpResults<T> where T : IUpdateResult
+    {
+        [DataMember]
+        public List<T> ChangedEntities { get; set; }
+    }
+
+    /// <summary>
+    /// The statuses of a DeleteEntities call, one for each entity sent.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class OperationResults
+    {
+        [DataMember]
+        public List<int> OpStatuses { get; set; }
+    }
+
+    /// <summary>
+    /// What every entity offers to code that does not know its type.
+    /// </summary>
+    public interface IDbEntity
+    {
+        IDbEntity ShallowCopy(bool preserveState);
+    }
+
+    /// <summary>
+    /// The kinds of entity set, used to name the child sets of an entity graph.
+    /// </summary>
+    [DataContract]
+    public enum EntitySetType
+    {
+        [EnumMember]
+        Unknown,
+        [EnumMember]
+        Application_,
+        [EnumMember]
+        Role,
+        [EnumMember]
+        User,
+        [EnumMember]
+        UserAppMember,
+        [EnumMember]
+        UserProfile,
+        [EnumMember]
+        UserProfileType,
+        [EnumMember]
+        UsersInRole
+    }
+
+    [Serializable]
+    [DataContract]
+    public class EntitySetRelation
+    {
+        [DataMember]
+        public EntitySetType SetType { get; set; }
+    }
+
+    /// <summary>
+    /// Names, by its CacheKey, a constraint set that has matches.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class ConstraintsPtr
+    {
+        [DataMember]
+        public string CacheKey { get; set; }
+    }
+
+    /// <summary>
+    /// One foreign key value of a constraint set.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class ForeignKeyData<T>
+    {
+        [DataMember]
+        public T KeyValue { get; set; }
+
+        /// <summary>
+        /// The key value as text, "" when it is null. Not a data member.
+        /// </summary>
+        public string CacheKey
+        {
+            get { return KeyValue == null ? "" : KeyValue.ToString(); }
+        }
+    }
+
+    /// <summary>
+    /// A node of an entity tree: the entity and the nodes below it.
+    /// </summary>
+    [Serializable]
+    [DataContract]
+    public class EntityAbs<T>
+    {
+        [DataMember]
+        public T DataBehind { get; set; }
+
+        [DataMember]
+        public List<EntityAbs<T>> ChildEntities { get; set; }
+    }
+} // end namespace GarreLix.RDB.Data.AspNetMember
