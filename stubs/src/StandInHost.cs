@@ -1,0 +1,41 @@
+// Stand-in: hosts the stand-in data service, one ServiceHost for each service contract under a
+// base address, such as http://127.0.0.1:8731/, at <base address><contract name>.
+using System;
+using System.Collections.Generic;
+using System.ServiceModel;
+
+namespace GarreLix.RDB.Data.AspNetMember.StandIn
+{
+    public class StandInHost : IDisposable
+    {
+        readonly List<ServiceHost> _hosts = new List<ServiceHost>();
+
+        public StandInHost(string baseAddress)
+        {
+            var store = new MemoryStore();
+            Add<IUserService2>(new UserService(store), baseAddress);
+            Add<IApplication_Service2>(new Application_Service(store), baseAddress);
+            Add<IUserAppMemberService2>(new UserAppMemberService(store), baseAddress);
+        }
+
+        void Add<TContract>(object service, string baseAddress)
+        {
+            var host = new ServiceHost(service, new Uri(baseAddress + typeof(TContract).Name));
+            host.Description.Behaviors.Find<ServiceBehaviorAttribute>().InstanceContextMode = InstanceContextMode.Single;
+            host.AddServiceEndpoint(typeof(TContract), new BasicHttpBinding(), "");
+            _hosts.Add(host);
+        }
+
+        public void Open()
+        {
+            foreach (ServiceHost host in _hosts)
+                host.Open();
+        }
+
+        public void Dispose()
+        {
+            foreach (ServiceHost host in _hosts)
+                host.Close();
+        }
+    }
+}
