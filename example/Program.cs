@@ -61,6 +61,19 @@ namespace Example
                 await members.UpdateEntityCommentAsync(cntx, "a1", "u2", "changed");
                 Console.WriteLine("Comment after update: " + members.LoadEntityComment(cntx, "a1", "u2"));
 
+                var roles = new RoleServiceProxy();
+                var admin = roles.AddOrUpdateEntities(cntx, new RoleSet(), new[] { new Role { RoleName = "Admin", ApplicationID = "a1" } }).ChangedEntities[0].UpdatedItem;
+                var editor = roles.AddOrUpdateEntities(cntx, new RoleSet(), new[] { new Role { RoleName = "Editor", ApplicationID = "a1", ParentID = admin.ID } }).ChangedEntities[0].UpdatedItem;
+                Console.WriteLine("Roles: " + admin.RoleName + " (" + admin.ID + "), " + editor.RoleName + " (" + editor.ID + ") below it");
+                new UsersInRoleServiceProxy().AddOrUpdateEntities(cntx, new UsersInRoleSet(), new[] { new UsersInRole { RoleID = editor.ID, UserID = "u2" } });
+                Console.WriteLine("Roles of bob: " + string.Join(", ", users.MaterializeAllRoles(cntx, bob).Select(r => r.RoleName)));
+                var tree = await roles.LoadEntityFullHierarchyRecursAsync(cntx, editor);
+                Console.WriteLine("Role tree: " + tree.DataBehind.RoleName + " > " + string.Join(", ", tree.ChildEntities.Select(n => n.DataBehind.RoleName)));
+                var type = new UserProfileTypeServiceProxy().AddOrUpdateEntities(cntx, new UserProfileTypeSet(), new[] { new UserProfileType { ClrType = "System.String", SerializeType = "String" } }).ChangedEntities[0].UpdatedItem;
+                var profiles = new UserProfileServiceProxy();
+                var profile = profiles.AddOrUpdateEntities(cntx, new UserProfileSet(), new[] { new UserProfile { PropName = "Theme", UserID = "u2", ApplicationID = "a1", TypeID = type.ID, StringValue = "dark" } }).ChangedEntities[0].UpdatedItem;
+                Console.WriteLine("Profile value " + profile.PropName + " of bob: " + profiles.LoadEntityStringValue(cntx, profile.ID) + ", of type " + profiles.MaterializeUserProfileTypeRef(cntx, profile).ClrType);
+
                 var deleted = users.DeleteEntities(cntx, set, new[] { bob });
                 Console.WriteLine("Deleted bob: status " + deleted.OpStatuses[0] + ", " + users.QueryEntityCount(cntx, set, new QueryExpresion()) + " user(s) left");
             }

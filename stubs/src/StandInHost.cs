@@ -16,6 +16,10 @@ namespace GarreLix.RDB.Data.AspNetMember.StandIn
             Add<IUserService2>(new UserService(store), baseAddress);
             Add<IApplication_Service2>(new Application_Service(store), baseAddress);
             Add<IUserAppMemberService2>(new UserAppMemberService(store), baseAddress);
+            Add<IRoleService2>(new RoleService(store), baseAddress);
+            Add<IUserProfileService2>(new UserProfileService(store), baseAddress);
+            Add<IUserProfileTypeService2>(new UserProfileTypeService(store), baseAddress);
+            Add<IUsersInRoleService2>(new UsersInRoleService(store), baseAddress);
         }
 
         void Add<TContract>(object service, string baseAddress)
