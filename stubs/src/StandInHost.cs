@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using System.Threading;
 
 namespace GarreLix.RDB.Data.AspNetMember.StandIn
 {
@@ -12,6 +13,9 @@ namespace GarreLix.RDB.Data.AspNetMember.StandIn
 
         public StandInHost(string baseAddress)
         {
+            // Mono's listeners each hold thread-pool threads while they wait; without room for
+            // them, the pool adds a thread only every half second and the first calls stall.
+            ThreadPool.SetMinThreads(64, 64);
             var store = new MemoryStore();
             Add<IUserService2>(new UserService(store), baseAddress);
             Add<IApplication_Service2>(new Application_Service(store), baseAddress);
