@@ -3,8 +3,8 @@
 // through their common member names. Task forms wrap the sync ones: clients send sync actions.
 using System;
 using System.Collections.Generic;
-using System.ComponentModel.DataAnnotations;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Threading.Tasks;
 
 namespace GarreLix.RDB.Data.AspNetMember.StandIn
@@ -155,7 +155,7 @@ namespace GarreLix.RDB.Data.AspNetMember.StandIn
 
         static IEnumerable<string> FieldNames()
         {
-            return typeof(TEntity).GetProperties().Where(p => p.IsDefined(typeof(EditableAttribute), true)).Select(p => p.Name);
+            return typeof(TEntity).GetProperties().Where(p => p.IsDefined(typeof(DataMemberAttribute), true)).Select(p => p.Name);
         }
 
         static TokenOptions OptionsOf(IEnumerable<string> names)
