@@ -4,7 +4,6 @@
 // behaviour gives each such operation a formatter that sends the request as operation "X" and
 // hands back the reply of "X" in a completed Task, as .NET's WCF does.
 using System;
-using System.Configuration;
 using System.Reflection;
 using System.ServiceModel.Channels;
 using System.ServiceModel.Configuration;
