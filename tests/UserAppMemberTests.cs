@@ -133,7 +133,7 @@ public class UserAppMemberTests
     }
 
     [Fact]
-    public void Serialization_round_trip_carries_the_data_but_not_the_comment_or_change_state()
+    public void Serialization_round_trip_carries_the_data_the_comment_and_the_change_state()
     {
         var member = NewMember();
         member.IsPersisted = true;
@@ -146,8 +146,9 @@ public class UserAppMemberTests
 
         Assert.Equal("a1:u1", back.CacheKey);
         Assert.Equal("LockedOut", back.MemberStatus);
-        Assert.Null(back.Comment);
-        Assert.False(back.IsMemberStatusModified);
+        Assert.Equal("c", back.Comment);
+        Assert.True(back.IsMemberStatusModified);
+        Assert.False(back.IsCommentModified);
         Assert.True(back.IsPersisted);
         Assert.True(back.StartAutoUpdating);
     }

@@ -141,7 +141,7 @@ public class UserTests
     }
 
     [Fact]
-    public void Serialization_round_trip_carries_the_data_and_no_change_state()
+    public void Serialization_round_trip_carries_the_data_and_the_change_state()
     {
         var user = NewUser();
         user.IsPersisted = true;
@@ -155,7 +155,8 @@ public class UserTests
         Assert.Equal("u1", back.ID);
         Assert.Equal("e", back.Email);
         Assert.Equal(user.CreateOn, back.CreateOn);
-        Assert.False(back.IsEmailModified);
+        Assert.True(back.IsEmailModified);
+        Assert.False(back.IsPasswordModified);
         Assert.True(back.IsPersisted);
         Assert.True(back.StartAutoUpdating);
     }

@@ -157,8 +157,8 @@ namespace GarreLix.RDB.Data.AspNetMember
         public User(SerializationInfo info, StreamingContext context)
         {
             // The blob under "data" is JSON written by GetObjectData from a ShallowCopy, so it
-            // never carries the child sets and its change flags are all false. GetValue throws if
-            // the entry is missing.
+            // never carries the child sets but keeps the change flags. GetValue throws if the
+            // entry is missing.
             DataContractJsonSerializer json = new DataContractJsonSerializer(typeof(User));
             MemoryStream stream = new MemoryStream();
             byte[] blob = (byte[])info.GetValue("data", typeof(byte[]));
@@ -183,11 +183,11 @@ namespace GarreLix.RDB.Data.AspNetMember
         //Automatic serialization support
         public void GetObjectData(SerializationInfo info, StreamingContext context)
         {
-            // ShallowCopy() is called with both arguments false. The payload therefore has every
-            // per-field flag and IsEntityChanged cleared, and the child sets are left out.
+            // ShallowCopy preserves the state, so the payload keeps every per-field flag and
+            // IsEntityChanged; the child sets are left out.
             DataContractJsonSerializer json = new DataContractJsonSerializer(typeof(User));
             MemoryStream stream = new MemoryStream();
-            json.WriteObject(stream, ShallowCopy());
+            json.WriteObject(stream, ShallowCopy(preserveState: true));
             info.AddValue("data", stream.ToArray(), typeof(byte[]));
         }
 

@@ -161,15 +161,15 @@ namespace GarreLix.RDB.Data.AspNetMember
         }
 
         /// <summary>
-        /// Writes a ShallowCopy with default arguments. That copy leaves out Comment, clears all
-        /// modified flags and IsEntityChanged, and carries no loader delegates. It also fills
-        /// DistinctString, which may run the DelLoad delegates.
+        /// Writes a ShallowCopy with all data and state: Comment, the modified flags and
+        /// IsEntityChanged travel along, loader delegates do not. It also fills DistinctString,
+        /// which may run the DelLoad delegates.
         /// </summary>
         public void GetObjectData(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) 
         {
 			DataContractJsonSerializer ser = new DataContractJsonSerializer(typeof(UserAppMember));
 			MemoryStream ms = new MemoryStream();
-        	ser.WriteObject( ms, this.ShallowCopy() );
+        	ser.WriteObject( ms, this.ShallowCopy(true, true) );
             info.AddValue("data", ms.ToArray(), typeof(byte[]));
         }
 
