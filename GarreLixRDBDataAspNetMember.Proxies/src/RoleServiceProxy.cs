@@ -379,8 +379,7 @@ namespace GarreLix.RDB.Data.AspNetMember
 					MaterializeApplication_RefAsync(CallContext cntx, Role entity)
 		{
 			try {
-				var tsvRes = await Channel.MaterializeApplication_RefAsync(cntx, entity.ShallowCopy(false, false));
-				var proxRes = tsvRes;
+				var proxRes = await Channel.MaterializeApplication_RefAsync(cntx, entity.ShallowCopy(false, false));
 				if (proxRes != null) proxRes.StartAutoUpdating = true;
 				return proxRes;
 				}
@@ -410,8 +409,7 @@ namespace GarreLix.RDB.Data.AspNetMember
 					MaterializeUpperRefAsync(CallContext cntx, Role entity)
 		{
 			try {
-				var tsvRes = await Channel.MaterializeUpperRefAsync(cntx, entity.ShallowCopy(false, false));
-				var proxRes = tsvRes;
+				var proxRes = await Channel.MaterializeUpperRefAsync(cntx, entity.ShallowCopy(false, false));
 				if (proxRes != null) proxRes.StartAutoUpdating = true;
 				return proxRes;
 				}
@@ -441,9 +439,7 @@ namespace GarreLix.RDB.Data.AspNetMember
 					QuerySetConstraintsAsync(CallContext cntx, RoleSet set, QueryExpresion qexpr, int max, string nextId)
 		{
 			try {
-				var tsvRes = await Channel.QuerySetConstraintsAsync(cntx, set, qexpr, max, nextId);
-				var proxRes = tsvRes;
-				return proxRes;
+				return await Channel.QuerySetConstraintsAsync(cntx, set, qexpr, max, nextId);
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -470,9 +466,7 @@ namespace GarreLix.RDB.Data.AspNetMember
 					MaterializeRolesAsync(CallContext cntx, Role entity)
 		{
 			try {
-				var tsvRes = await Channel.MaterializeRolesAsync(cntx, entity.ShallowCopy(false, false));
-				var proxRes = tsvRes;
-				return proxRes;
+				return await Channel.MaterializeRolesAsync(cntx, entity.ShallowCopy(false, false));
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -489,8 +483,7 @@ namespace GarreLix.RDB.Data.AspNetMember
 				// If the channel returns null, Select throws ArgumentNullException. That exception
 				// is caught below and routed through HandleError, so the caller sees a failure
 				// rather than an empty sequence.
-				proxRes = proxRes.Select(d => {d.StartAutoUpdating = true; return d; });
-				return proxRes;
+				return proxRes.Select(d => {d.StartAutoUpdating = true; return d; });
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -502,10 +495,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 					MaterializeAllRolesAsync(CallContext cntx, Role entity)
 		{
 			try {
-				var tsvRes = await Channel.MaterializeAllRolesAsync(cntx, entity.ShallowCopy(false, false));
-				var proxRes = tsvRes;
-				proxRes = proxRes.Select(d => {d.StartAutoUpdating = true; return d; });
-				return proxRes;
+				var proxRes = await Channel.MaterializeAllRolesAsync(cntx, entity.ShallowCopy(false, false));
+				return proxRes.Select(d => {d.StartAutoUpdating = true; return d; });
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -531,9 +522,7 @@ namespace GarreLix.RDB.Data.AspNetMember
 					MaterializeUsersInRolesAsync(CallContext cntx, Role entity)
 		{
 			try {
-				var tsvRes = await Channel.MaterializeUsersInRolesAsync(cntx, entity.ShallowCopy(false, false));
-				var proxRes = tsvRes;
-				return proxRes;
+				return await Channel.MaterializeUsersInRolesAsync(cntx, entity.ShallowCopy(false, false));
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -547,8 +536,7 @@ namespace GarreLix.RDB.Data.AspNetMember
 			try {
 				var proxRes = Channel.MaterializeAllUsersInRoles(
 							cntx, entity.ShallowCopy(false, false));
-				proxRes = proxRes.Select(d => {d.StartAutoUpdating = true; return d; });
-				return proxRes;
+				return proxRes.Select(d => {d.StartAutoUpdating = true; return d; });
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -560,10 +548,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 					MaterializeAllUsersInRolesAsync(CallContext cntx, Role entity)
 		{
 			try {
-				var tsvRes = await Channel.MaterializeAllUsersInRolesAsync(cntx, entity.ShallowCopy(false, false));
-				var proxRes = tsvRes;
-				proxRes = proxRes.Select(d => {d.StartAutoUpdating = true; return d; });
-				return proxRes;
+				var proxRes = await Channel.MaterializeAllUsersInRolesAsync(cntx, entity.ShallowCopy(false, false));
+				return proxRes.Select(d => {d.StartAutoUpdating = true; return d; });
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -598,9 +584,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 							CallContext cntx, int _ID)
 		{
 			try {
-				var tsvRes = await Channel.LoadEntityByKeyAsync(cntx, 
+				var proxRes = await Channel.LoadEntityByKeyAsync(cntx, 
 							_ID);
-				var proxRes = tsvRes;
 				if (proxRes != null) proxRes.StartAutoUpdating = true;
 				return proxRes;
 				}
@@ -616,10 +601,9 @@ namespace GarreLix.RDB.Data.AspNetMember
 					EntitySetType[] excludedSets, EntitySetRelation[] futherDrillSets)
 		{
 			try {
-				var proxRes = Channel.LoadEntityGraphRecurs(cntx, 
-							_ID, excludedSets, futherDrillSets);
 				// The graph result is returned without enabling auto-update on any entity in it.
-				return proxRes;
+				return Channel.LoadEntityGraphRecurs(cntx, 
+							_ID, excludedSets, futherDrillSets);
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -632,10 +616,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 					EntitySetType[] excludedSets, EntitySetRelation[] futherDrillSets)
 		{
 			try {
-				var tsvRes = await Channel.LoadEntityGraphRecursAsync(cntx, 
+				return await Channel.LoadEntityGraphRecursAsync(cntx, 
 							_ID, excludedSets, futherDrillSets);
-				var proxRes = tsvRes;
-				return proxRes;
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -671,9 +653,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 							int? _ParentID)
 		{
 			try {
-				var tsvRes = await Channel.LoadEntityByNatureAsync(cntx, 
+				var proxRes = await Channel.LoadEntityByNatureAsync(cntx, 
 							_RoleName, _ApplicationID, _ParentID);
-				var proxRes = tsvRes;
 				return proxRes==null? null: proxRes.Select(d => {d.StartAutoUpdating = true; return d; }).ToList();
 				}
 			catch (System.Exception ex) {
@@ -694,8 +675,7 @@ namespace GarreLix.RDB.Data.AspNetMember
 				// Auto-update is set on DataBehind, the wrapped Role, not on the EntityAbs node.
 				// It takes effect lazily, as the sequence is enumerated. Only the returned roots
 				// are flagged. Their children are not, unlike setupTreeNode.
-				proxRes = proxRes.Select(d => {d.DataBehind.StartAutoUpdating = true; return d; });
-				return proxRes;
+				return proxRes.Select(d => {d.DataBehind.StartAutoUpdating = true; return d; });
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -706,10 +686,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 					LoadEntitySetRootsAsync(CallContext cntx)
 		{
 			try {
-				var tsvRes = await Channel.LoadEntitySetRootsAsync(cntx);
-				var proxRes = tsvRes;
-				proxRes = proxRes.Select(d => {d.DataBehind.StartAutoUpdating = true; return d; });
-				return proxRes;
+				var proxRes = await Channel.LoadEntitySetRootsAsync(cntx);
+				return proxRes.Select(d => {d.DataBehind.StartAutoUpdating = true; return d; });
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -739,9 +717,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 							AspNetMemberShared.EntityAbs<GarreLix.RDB.Data.AspNetMember.Role> node)
 		{
 			try {
-				var tsvRes = await Channel.LoadEntityParentAsync(cntx, 
+				var proxRes = await Channel.LoadEntityParentAsync(cntx, 
 							node);
-				var proxRes = tsvRes;
 				if (proxRes != null) proxRes.DataBehind.StartAutoUpdating = true;
 				return proxRes;
 				}
@@ -758,8 +735,7 @@ namespace GarreLix.RDB.Data.AspNetMember
 			try {
 				var proxRes = Channel.LoadEntityChildren(cntx, 
 							node);
-				proxRes = proxRes.Select(d => {d.DataBehind.StartAutoUpdating = true; return d; });
-				return proxRes;
+				return proxRes.Select(d => {d.DataBehind.StartAutoUpdating = true; return d; });
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -771,11 +747,9 @@ namespace GarreLix.RDB.Data.AspNetMember
 							AspNetMemberShared.EntityAbs<GarreLix.RDB.Data.AspNetMember.Role> node)
 		{
 			try {
-				var tsvRes = await Channel.LoadEntityChildrenAsync(cntx, 
+				var proxRes = await Channel.LoadEntityChildrenAsync(cntx, 
 							node);
-				var proxRes = tsvRes;
-				proxRes = proxRes.Select(d => {d.DataBehind.StartAutoUpdating = true; return d; });
-				return proxRes;
+				return proxRes.Select(d => {d.DataBehind.StartAutoUpdating = true; return d; });
 				}
 			catch (System.Exception ex) {
 				HandleError(ex);
@@ -802,9 +776,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 							LoadEntityFullHierarchyRecursAsync(CallContext cntx,Role entity)
 		{
 			try {
-				var tsvRes = await Channel.LoadEntityFullHierarchyRecursAsync(cntx, 
+				var proxRes = await Channel.LoadEntityFullHierarchyRecursAsync(cntx, 
 							entity.ShallowCopy(false, false));
-				var proxRes = tsvRes;
 				if (proxRes != null) setupTreeNode(proxRes);
 				return proxRes;
 				}
@@ -834,9 +807,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 							Role entity, int uplev, int lowlev)
 		{
 			try {
-				var tsvRes = await Channel.LoadEntityHierarchyRecursAsync(cntx, 
+				var proxRes = await Channel.LoadEntityHierarchyRecursAsync(cntx, 
 							entity.ShallowCopy(false, false), uplev, lowlev);
-				var proxRes = tsvRes;
 				if (proxRes != null) setupTreeNode(proxRes);
 				return proxRes;
 				}

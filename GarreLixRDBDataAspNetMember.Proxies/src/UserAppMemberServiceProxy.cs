@@ -74,8 +74,7 @@ namespace GarreLix.RDB.Data.AspNetMember {
             try {
                 // Awaiting inside the try means faults of the service task are caught here. When
                 // there is no handler, the rethrown wrapper faults the returned task.
-                var ret = await Channel.GetSetInfoAsync(cntx, filter);
-                return ret;
+                return await Channel.GetSetInfoAsync(cntx, filter);
             }
             catch (Exception ex) {
                 HandleError(ex);
@@ -201,8 +200,7 @@ namespace GarreLix.RDB.Data.AspNetMember {
                 // instance is unchanged. A null prevlast is sent as null.
                 if (prevlast != null)
                     prevlast = prevlast.ShallowCopy(false, false);
-                var ret = Channel.NextPageBlock(cntx, set, qexpr, prevlast);
-                return ret;
+                return Channel.NextPageBlock(cntx, set, qexpr, prevlast);
             }
             catch (Exception ex) {
                 HandleError(ex);
@@ -223,8 +221,7 @@ namespace GarreLix.RDB.Data.AspNetMember {
                 // unchanged.
                 if (prevlast != null)
                     prevlast = prevlast.ShallowCopy(false, false);
-                var ret = await Channel.NextPageBlockAsync(cntx, set, qexpr, prevlast);
-                return ret;
+                return await Channel.NextPageBlockAsync(cntx, set, qexpr, prevlast);
             }
             catch (Exception ex) {
                 HandleError(ex);
@@ -782,8 +779,7 @@ namespace GarreLix.RDB.Data.AspNetMember {
         public async Task<UserAppMember> LoadEntityGraphRecursAsync(CallContext cntx, String _ApplicationID, String _UserID, EntitySetType[] excludedSets, EntitySetRelation[] futherDrillSets) {
             try {
                 // The graph is returned without setting StartAutoUpdating.
-                var ret = await Channel.LoadEntityGraphRecursAsync(cntx, _ApplicationID, _UserID, excludedSets, futherDrillSets);
-                return ret;
+                return await Channel.LoadEntityGraphRecursAsync(cntx, _ApplicationID, _UserID, excludedSets, futherDrillSets);
             }
             catch (Exception ex) {
                 HandleError(ex);
@@ -804,12 +800,11 @@ namespace GarreLix.RDB.Data.AspNetMember {
                 // Unlike the query methods, this is null-tolerant and eager. A null reply is
                 // returned as null rather than raising an error, and ToList sets StartAutoUpdating
                 // on every item before returning.
-                var ret2 = ret?.Select(r => {
+                return ret?.Select(r => {
                 r.StartAutoUpdating = true;
                 return r;
                 })
                 .ToList();
-                return ret2;
             }
             catch (Exception ex) {
                 HandleError(ex);
@@ -828,12 +823,11 @@ namespace GarreLix.RDB.Data.AspNetMember {
                 var ret = await Channel.LoadEntityByNatureAsync(cntx, _ApplicationID, _UserID);
                 // Null-tolerant and eager. All items are flagged before the task completes, and a
                 // null reply yields null.
-                var ret2 = ret?.Select(r => {
+                return ret?.Select(r => {
                 r.StartAutoUpdating = true;
                 return r;
                 })
                 .ToList();
-                return ret2;
             }
             catch (Exception ex) {
                 HandleError(ex);
