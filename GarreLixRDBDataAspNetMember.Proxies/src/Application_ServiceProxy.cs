@@ -56,7 +56,7 @@ namespace GarreLix.RDB.Data.AspNetMember
                         
             #endregion
             /***************************************/
-            /*    ChangeSetOperations1                                */
+            /*    ChangeSetOperations                                 */
             /***************************************/    
             #region ChangeSetOperations
 
@@ -160,8 +160,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 					   // enumerates the result, and each enumeration sets it again on the same
 					   // items. Errors thrown during that later enumeration are outside this try
 					   // block and reach the caller directly, not HandleError.
-					   return from d in this.Channel.GetPageItems(cntx, set, qexpr, prevlast)
-                              select ((Func< Application_, Application_>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+					   return this.Channel.GetPageItems(cntx, set, qexpr, prevlast)
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -174,8 +174,8 @@ namespace GarreLix.RDB.Data.AspNetMember
 						// The await happens inside the try block, so faults from the service call
 						// itself go to HandleError; only the later enumeration of the returned
 						// sequence runs outside it.
-						return from d in (await this.Channel.GetPageItemsAsync(cntx, set, qexpr, prevlast))
-                              select ((Func< Application_, Application_>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return (await this.Channel.GetPageItemsAsync(cntx, set, qexpr, prevlast))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -201,8 +201,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                 {
                     try
                     {
-						return from d in this.Channel.QueryDatabase(cntx, set, qexpr)
-                              select ((Func< Application_, Application_>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return this.Channel.QueryDatabase(cntx, set, qexpr)
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -210,8 +210,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                 {
                     try
                     {
-						return from d in (await this.Channel.QueryDatabaseAsync(cntx, set, qexpr))
-                              select ((Func< Application_, Application_>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return (await this.Channel.QueryDatabaseAsync(cntx, set, qexpr))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -222,8 +222,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                     {
 						// maxRecords is forwarded unchecked; any limit on its range is enforced by
 						// the service.
-						return from d in this.Channel.QueryDatabaseLimited(cntx, set, qexpr, maxRecords)
-                              select ((Func< Application_, Application_>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return this.Channel.QueryDatabaseLimited(cntx, set, qexpr, maxRecords)
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -231,8 +231,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                 {
                     try
                     {
-						return from d in (await this.Channel.QueryDatabaseLimitedAsync(cntx, set, qexpr, maxRecords))
-                              select ((Func< Application_, Application_>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return (await this.Channel.QueryDatabaseLimitedAsync(cntx, set, qexpr, maxRecords))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -269,8 +269,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                     {
 						// Deferred like the other query projections: each Role gets
 						// StartAutoUpdating only when the sequence is enumerated.
-						return from d in this.Channel.MaterializeAllRoles(cntx, entity.ShallowCopy(false, false))
-                              select ((Func< Role, Role>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return this.Channel.MaterializeAllRoles(cntx, entity.ShallowCopy(false, false))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -278,8 +278,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                 {
                     try
                     {
-						return from d in (await this.Channel.MaterializeAllRolesAsync(cntx, entity.ShallowCopy(false, false)))
-                              select ((Func< Role, Role>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return (await this.Channel.MaterializeAllRolesAsync(cntx, entity.ShallowCopy(false, false)))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -306,8 +306,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                 {
                     try
                     {
-						return from d in this.Channel.MaterializeAllUserAppMembers(cntx, entity.ShallowCopy(false, false))
-                              select ((Func< UserAppMember, UserAppMember>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return this.Channel.MaterializeAllUserAppMembers(cntx, entity.ShallowCopy(false, false))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -315,8 +315,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                 {
                     try
                     {
-						return from d in (await this.Channel.MaterializeAllUserAppMembersAsync(cntx, entity.ShallowCopy(false, false)))
-                              select ((Func< UserAppMember, UserAppMember>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return (await this.Channel.MaterializeAllUserAppMembersAsync(cntx, entity.ShallowCopy(false, false)))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -343,8 +343,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                 {
                     try
                     {
-						return from d in this.Channel.MaterializeAllAppUsers(cntx, entity.ShallowCopy(false, false))
-                              select ((Func< User, User>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return this.Channel.MaterializeAllAppUsers(cntx, entity.ShallowCopy(false, false))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -352,8 +352,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                 {
                     try
                     {
-						return from d in (await this.Channel.MaterializeAllAppUsersAsync(cntx, entity.ShallowCopy(false, false)))
-                              select ((Func< User, User>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return (await this.Channel.MaterializeAllAppUsersAsync(cntx, entity.ShallowCopy(false, false)))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -380,8 +380,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                 {
                     try
                     {
-						return from d in this.Channel.MaterializeAllUserProfiles(cntx, entity.ShallowCopy(false, false))
-                              select ((Func< UserProfile, UserProfile>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return this.Channel.MaterializeAllUserProfiles(cntx, entity.ShallowCopy(false, false))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
@@ -389,8 +389,8 @@ namespace GarreLix.RDB.Data.AspNetMember
                 {
                     try
                     {
-						return from d in (await this.Channel.MaterializeAllUserProfilesAsync(cntx, entity.ShallowCopy(false, false)))
-                              select ((Func< UserProfile, UserProfile>)((d) =>{d.StartAutoUpdating=true; return d;}))(d);
+						return (await this.Channel.MaterializeAllUserProfilesAsync(cntx, entity.ShallowCopy(false, false)))
+                              .Select(d =>{d.StartAutoUpdating=true; return d;});
                     }
                     catch (Exception excp) { HandleError(excp);  return null; }
                 }
