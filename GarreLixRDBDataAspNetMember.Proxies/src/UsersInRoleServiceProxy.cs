@@ -51,8 +51,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     /// <summary>
@@ -68,8 +66,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     /// <summary>
@@ -84,8 +80,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<GarreLix.RDB.Data.AspNetMember.ChangeOpResults<GarreLix.RDB.Data.AspNetMember.UsersInRoleUpdateResult>> AddOrUpdateEntitiesAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.UsersInRole[] entities) {
@@ -97,8 +91,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
 
@@ -113,8 +105,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
         }
-        finally {
-        }
     }
 
     /// <summary>
@@ -126,8 +116,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         }
         catch (System.Exception _ex) {
             HandleError(_ex);
-        }
-        finally {
         }
     }
     
@@ -142,8 +130,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<GarreLix.RDB.Data.AspNetMember.OperationResults> DeleteEntitiesAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.UsersInRole[] entities) {
@@ -154,8 +140,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public  GarreLix.RDB.Data.AspNetMember.UsersInRolePageBlock NextPageBlock(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr, GarreLix.RDB.Data.AspNetMember.UsersInRole prevlast) {
@@ -163,7 +147,7 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             // A copy from ShallowCopy(false, false) is sent instead of the caller's prevlast.
             // Reassigning the parameter changes only this local, so the caller's instance is never
             // handed to the channel. A null prevlast is sent as null.
-            if ((prevlast != null)) {
+            if (prevlast != null) {
                 prevlast = prevlast.ShallowCopy(false, false);
             }
             return base.Channel.NextPageBlock(cntx, set, qexpr, prevlast);
@@ -172,15 +156,13 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<GarreLix.RDB.Data.AspNetMember.UsersInRolePageBlock> NextPageBlockAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr, GarreLix.RDB.Data.AspNetMember.UsersInRole prevlast) {
         try {
             // Same as NextPageBlock: the channel gets a ShallowCopy of prevlast, never the
             // caller's instance, and null passes through unchanged.
-            if ((prevlast != null)) {
+            if (prevlast != null) {
                 prevlast = prevlast.ShallowCopy(false, false);
             }
             return await base.Channel.NextPageBlockAsync(cntx, set, qexpr, prevlast);
@@ -189,15 +171,13 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public  System.Collections.Generic.IEnumerable<GarreLix.RDB.Data.AspNetMember.UsersInRole> GetPageItems(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr, GarreLix.RDB.Data.AspNetMember.UsersInRole prevlast) {
         try {
             // prevlast is replaced by a ShallowCopy before the call, so the caller's object is not
             // the one passed to the channel.
-            if ((prevlast != null)) {
+            if (prevlast != null) {
                 prevlast = prevlast.ShallowCopy(false, false);
             }
             // Select is deferred. StartAutoUpdating is set only while the caller enumerates, and
@@ -214,13 +194,11 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<GarreLix.RDB.Data.AspNetMember.UsersInRole>> GetPageItemsAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr, GarreLix.RDB.Data.AspNetMember.UsersInRole prevlast) {
         try {
-            if ((prevlast != null)) {
+            if (prevlast != null) {
                 prevlast = prevlast.ShallowCopy(false, false);
             }
             // The awaited result is wrapped in a deferred Select. Flagging and any enumeration
@@ -233,8 +211,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -250,8 +226,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return 0;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<long> QueryEntityCountAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr) {
@@ -261,8 +235,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return 0;
-        }
-        finally {
         }
     }
     
@@ -280,8 +252,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<GarreLix.RDB.Data.AspNetMember.UsersInRole>> QueryDatabaseAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr) {
@@ -295,8 +265,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -313,8 +281,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<System.Collections.Generic.IEnumerable<GarreLix.RDB.Data.AspNetMember.UsersInRole>> QueryDatabaseLimitedAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr, int maxRecords) {
@@ -329,8 +295,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     /// <summary>
@@ -344,8 +308,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return 0;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<long> ConstraintQueryEntityCountAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.UsersInRoleSetConstraints constraints, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr) {
@@ -355,8 +317,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return 0;
-        }
-        finally {
         }
     }
     
@@ -368,8 +328,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<GarreLix.RDB.Data.AspNetMember.ConstraintsPtr[]> ConstraintsFindMatchesAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.UsersInRoleSetConstraints[] cnstSets, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr) {
@@ -379,8 +337,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -395,8 +351,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -413,8 +367,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public  System.Collections.Generic.IEnumerable<GarreLix.RDB.Data.AspNetMember.UsersInRole> ConstraintQueryLimited(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.UsersInRoleSetConstraints constraints, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr, int maxRecords) {
@@ -428,8 +380,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -445,8 +395,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public  GarreLix.RDB.Data.AspNetMember.Role MaterializeRoleRef(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRole entity) {
@@ -454,19 +402,17 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             // entity is not null-checked. A null entity makes ShallowCopy throw
             // NullReferenceException inside the try, so it is reported through HandleError like a
             // service error. Only the copy is sent to the channel.
-            GarreLix.RDB.Data.AspNetMember.Role lroot = base.Channel.MaterializeRoleRef(cntx, entity.ShallowCopy(false, false));
+            GarreLix.RDB.Data.AspNetMember.Role result = base.Channel.MaterializeRoleRef(cntx, entity.ShallowCopy(false, false));
             // A missing related role comes back as null, with no error, and is returned unchanged.
             // Only a non-null result is flagged with StartAutoUpdating.
-            if ((lroot != null)) {
-                lroot.StartAutoUpdating = true;
+            if (result != null) {
+                result.StartAutoUpdating = true;
             }
-            return lroot;
+            return result;
         }
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -474,17 +420,15 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         try {
             // Same as MaterializeRoleRef: a null entity fails inside the try and goes to
             // HandleError, and the channel receives a ShallowCopy.
-            GarreLix.RDB.Data.AspNetMember.Role lroot = await base.Channel.MaterializeRoleRefAsync(cntx, entity.ShallowCopy(false, false));
-            if ((lroot != null)) {
-                lroot.StartAutoUpdating = true;
+            GarreLix.RDB.Data.AspNetMember.Role result = await base.Channel.MaterializeRoleRefAsync(cntx, entity.ShallowCopy(false, false));
+            if (result != null) {
+                result.StartAutoUpdating = true;
             }
-            return lroot;
+            return result;
         }
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -492,33 +436,29 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         try {
             // A null entity raises NullReferenceException here and goes through HandleError, and a
             // ShallowCopy is what gets sent.
-            GarreLix.RDB.Data.AspNetMember.User lroot = base.Channel.MaterializeUserRef(cntx, entity.ShallowCopy(false, false));
-            if ((lroot != null)) {
-                lroot.StartAutoUpdating = true;
+            GarreLix.RDB.Data.AspNetMember.User result = base.Channel.MaterializeUserRef(cntx, entity.ShallowCopy(false, false));
+            if (result != null) {
+                result.StartAutoUpdating = true;
             }
-            return lroot;
+            return result;
         }
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
     public async  System.Threading.Tasks.Task<GarreLix.RDB.Data.AspNetMember.User> MaterializeUserRefAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRole entity) {
         try {
-            GarreLix.RDB.Data.AspNetMember.User lroot = await base.Channel.MaterializeUserRefAsync(cntx, entity.ShallowCopy(false, false));
-            if ((lroot != null)) {
-                lroot.StartAutoUpdating = true;
+            GarreLix.RDB.Data.AspNetMember.User result = await base.Channel.MaterializeUserRefAsync(cntx, entity.ShallowCopy(false, false));
+            if (result != null) {
+                result.StartAutoUpdating = true;
             }
-            return lroot;
+            return result;
         }
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -530,8 +470,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<GarreLix.RDB.Data.AspNetMember.UsersInRoleSetConstraintsColl> QuerySetConstraintsAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.UsersInRoleSet set, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr, int max, string nextId) {
@@ -542,41 +480,35 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public  GarreLix.RDB.Data.AspNetMember.UsersInRole LoadEntityByKey(GarreLix.RDB.Data.AspNetMember.CallContext cntx, int _RoleID, string _UserID) {
         try {
             // No match is returned as null without calling HandleError. That looks the same as a
             // handled failure when DelHandleError is set.
-            GarreLix.RDB.Data.AspNetMember.UsersInRole lroot = base.Channel.LoadEntityByKey(cntx, _RoleID, _UserID);
-            if ((lroot != null)) {
-                lroot.StartAutoUpdating = true;
+            GarreLix.RDB.Data.AspNetMember.UsersInRole result = base.Channel.LoadEntityByKey(cntx, _RoleID, _UserID);
+            if (result != null) {
+                result.StartAutoUpdating = true;
             }
-            return lroot;
+            return result;
         }
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
     public async  System.Threading.Tasks.Task<GarreLix.RDB.Data.AspNetMember.UsersInRole> LoadEntityByKeyAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, int _RoleID, string _UserID) {
         try {
-            GarreLix.RDB.Data.AspNetMember.UsersInRole lroot = await base.Channel.LoadEntityByKeyAsync(cntx, _RoleID, _UserID);
-            if ((lroot != null)) {
-                lroot.StartAutoUpdating = true;
+            GarreLix.RDB.Data.AspNetMember.UsersInRole result = await base.Channel.LoadEntityByKeyAsync(cntx, _RoleID, _UserID);
+            if (result != null) {
+                result.StartAutoUpdating = true;
             }
-            return lroot;
+            return result;
         }
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -590,8 +522,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<GarreLix.RDB.Data.AspNetMember.UsersInRole> LoadEntityGraphRecursAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, int _RoleID, string _UserID, GarreLix.RDB.Data.AspNetMember.EntitySetType[] excludedSets, GarreLix.RDB.Data.AspNetMember.EntitySetRelation[] futherDrillSets) {
@@ -602,17 +532,15 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public  System.Collections.Generic.List<GarreLix.RDB.Data.AspNetMember.UsersInRole> LoadEntityByNature(GarreLix.RDB.Data.AspNetMember.CallContext cntx, int _RoleID, string _UserID) {
         try {
-            System.Collections.Generic.List<GarreLix.RDB.Data.AspNetMember.UsersInRole> lret = base.Channel.LoadEntityByNature(cntx, _RoleID, _UserID);
+            System.Collections.Generic.List<GarreLix.RDB.Data.AspNetMember.UsersInRole> result = base.Channel.LoadEntityByNature(cntx, _RoleID, _UserID);
             // Unlike the query methods, this null check plus ToList makes the flagging eager. A
             // null answer is passed on as null instead of going to HandleError, and every item is
             // already flagged when the list is returned.
-            return lret == null ? null : lret.Select((d) => {
+            return result == null ? null : result.Select((d) => {
                         d.StartAutoUpdating = true;
                         return d;
                       }).ToList();
@@ -620,16 +548,14 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
     public async  System.Threading.Tasks.Task<System.Collections.Generic.List<GarreLix.RDB.Data.AspNetMember.UsersInRole>> LoadEntityByNatureAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, int _RoleID, string _UserID) {
         try {
-            System.Collections.Generic.List<GarreLix.RDB.Data.AspNetMember.UsersInRole> lret = await base.Channel.LoadEntityByNatureAsync(cntx, _RoleID, _UserID);
+            System.Collections.Generic.List<GarreLix.RDB.Data.AspNetMember.UsersInRole> result = await base.Channel.LoadEntityByNatureAsync(cntx, _RoleID, _UserID);
             // Same eager, null-tolerant flagging as the synchronous LoadEntityByNature.
-            return lret == null ? null : lret.Select((d) => {
+            return result == null ? null : result.Select((d) => {
                         d.StartAutoUpdating = true;
                         return d;
                       }).ToList();
@@ -637,8 +563,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -650,8 +574,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<GarreLix.RDB.Data.AspNetMember.TokenOptions> GetNextSorterOpsAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, System.Collections.Generic.List<GarreLix.RDB.Data.AspNetMember.QToken> sorters) {
@@ -661,8 +583,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -674,8 +594,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
             HandleError(_ex);
             return null;
         }
-        finally {
-        }
     }
     
     public async  System.Threading.Tasks.Task<GarreLix.RDB.Data.AspNetMember.TokenOptions> GetNextFilterOpsAsync(GarreLix.RDB.Data.AspNetMember.CallContext cntx, GarreLix.RDB.Data.AspNetMember.QueryExpresion qexpr, string tkstr) {
@@ -685,8 +603,6 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
         catch (System.Exception _ex) {
             HandleError(_ex);
             return null;
-        }
-        finally {
         }
     }
     
@@ -698,7 +614,7 @@ public  class UsersInRoleServiceProxy : System.ServiceModel.ClientBase<IUsersInR
     /// rethrown.
     /// </summary>
     private  void HandleError(System.Exception ex) {
-        if ((this.DelHandleError != null)) {
+        if (this.DelHandleError != null) {
             this.DelHandleError(ex);
             return;
         }
