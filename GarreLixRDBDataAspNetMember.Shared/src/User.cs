@@ -164,8 +164,7 @@ namespace GarreLix.RDB.Data.AspNetMember
             byte[] blob = (byte[])info.GetValue("data", typeof(byte[]));
             stream.Write(blob, 0, blob.Length);
             stream.Position = 0;
-            var p = json.ReadObject(stream);
-            User from = p as User;
+            User from = json.ReadObject(stream) as User;
 
             // MergeChanges takes its full-copy branch only when the target is not persisted, so
             // this must be false first. The copy then overwrites IsPersisted with the value read
@@ -1195,63 +1194,49 @@ namespace GarreLix.RDB.Data.AspNetMember
 
             // The nullable comparisons are lifted, so null against a value counts as a difference,
             // and null against null does not.
-            int? _TimeZone_LS = TimeZone;
-            int? _TimeZone_RS = newdata.TimeZone;
-            if (_TimeZone_LS != _TimeZone_RS)
+            if (TimeZone != newdata.TimeZone)
             {
                 TimeZone = newdata.TimeZone;
                 IsTimeZoneModified = true;
                 updatesProcessed++;
             }
 
-            int? _FailedPasswordAnswerAttemptCount_LS = FailedPasswordAnswerAttemptCount;
-            int? _FailedPasswordAnswerAttemptCount_RS = newdata.FailedPasswordAnswerAttemptCount;
-            if (_FailedPasswordAnswerAttemptCount_LS != _FailedPasswordAnswerAttemptCount_RS)
+            if (FailedPasswordAnswerAttemptCount != newdata.FailedPasswordAnswerAttemptCount)
             {
                 FailedPasswordAnswerAttemptCount = newdata.FailedPasswordAnswerAttemptCount;
                 IsFailedPasswordAnswerAttemptCountModified = true;
                 updatesProcessed++;
             }
 
-            DateTime? _FailedPasswordAnswerAttemptWindowStart_LS = FailedPasswordAnswerAttemptWindowStart;
-            DateTime? _FailedPasswordAnswerAttemptWindowStart_RS = newdata.FailedPasswordAnswerAttemptWindowStart;
-            if (_FailedPasswordAnswerAttemptWindowStart_LS != _FailedPasswordAnswerAttemptWindowStart_RS)
+            if (FailedPasswordAnswerAttemptWindowStart != newdata.FailedPasswordAnswerAttemptWindowStart)
             {
                 FailedPasswordAnswerAttemptWindowStart = newdata.FailedPasswordAnswerAttemptWindowStart;
                 IsFailedPasswordAnswerAttemptWindowStartModified = true;
                 updatesProcessed++;
             }
 
-            int? _FailedPasswordAttemptCount_LS = FailedPasswordAttemptCount;
-            int? _FailedPasswordAttemptCount_RS = newdata.FailedPasswordAttemptCount;
-            if (_FailedPasswordAttemptCount_LS != _FailedPasswordAttemptCount_RS)
+            if (FailedPasswordAttemptCount != newdata.FailedPasswordAttemptCount)
             {
                 FailedPasswordAttemptCount = newdata.FailedPasswordAttemptCount;
                 IsFailedPasswordAttemptCountModified = true;
                 updatesProcessed++;
             }
 
-            DateTime? _FailedPasswordAttemptWindowStart_LS = FailedPasswordAttemptWindowStart;
-            DateTime? _FailedPasswordAttemptWindowStart_RS = newdata.FailedPasswordAttemptWindowStart;
-            if (_FailedPasswordAttemptWindowStart_LS != _FailedPasswordAttemptWindowStart_RS)
+            if (FailedPasswordAttemptWindowStart != newdata.FailedPasswordAttemptWindowStart)
             {
                 FailedPasswordAttemptWindowStart = newdata.FailedPasswordAttemptWindowStart;
                 IsFailedPasswordAttemptWindowStartModified = true;
                 updatesProcessed++;
             }
 
-            DateTime? _LastLoginDate_LS = LastLoginDate;
-            DateTime? _LastLoginDate_RS = newdata.LastLoginDate;
-            if (_LastLoginDate_LS != _LastLoginDate_RS)
+            if (LastLoginDate != newdata.LastLoginDate)
             {
                 LastLoginDate = newdata.LastLoginDate;
                 IsLastLoginDateModified = true;
                 updatesProcessed++;
             }
 
-            DateTime? _LastPasswordChangedDate_LS = LastPasswordChangedDate;
-            DateTime? _LastPasswordChangedDate_RS = newdata.LastPasswordChangedDate;
-            if (_LastPasswordChangedDate_LS != _LastPasswordChangedDate_RS)
+            if (LastPasswordChangedDate != newdata.LastPasswordChangedDate)
             {
                 LastPasswordChangedDate = newdata.LastPasswordChangedDate;
                 IsLastPasswordChangedDateModified = true;

@@ -287,12 +287,7 @@ namespace GarreLix.RDB.Data.AspNetMember
             {
                 // Treats null and null as equal, and a value as different from null. Two values
                 // are compared as DateTime, so Kind is not part of the comparison.
-                if(  (
-                        (this._LastActivityDate.HasValue != value.HasValue) 
-                        || 
-                        (this._LastActivityDate.HasValue && this._LastActivityDate.GetValueOrDefault() != value.GetValueOrDefault())
-                    )
-                  )
+                if( this._LastActivityDate != value)
                 {
                         this._LastActivityDate = value;
                         if(StartAutoUpdating)
@@ -331,12 +326,7 @@ namespace GarreLix.RDB.Data.AspNetMember
     
             set
             {
-                if(  (
-                        (this._LastStatusChange.HasValue != value.HasValue) 
-                        || 
-                        (this._LastStatusChange.HasValue && this._LastStatusChange.GetValueOrDefault() != value.GetValueOrDefault())
-                    )
-                  )
+                if( this._LastStatusChange != value)
                 {
                         this._LastStatusChange = value;
                         if(StartAutoUpdating)
@@ -552,13 +542,13 @@ namespace GarreLix.RDB.Data.AspNetMember
                 this.IsCommentModified = true;
                 changedFieldsCount++;
             }
-            if (!(this.LastActivityDate == newdata.LastActivityDate))
+            if (this.LastActivityDate != newdata.LastActivityDate)
             {
                 this.LastActivityDate = newdata.LastActivityDate;
                 this.IsLastActivityDateModified = true;
                 changedFieldsCount++;
             }
-            if (!(this.LastStatusChange == newdata.LastStatusChange))
+            if (this.LastStatusChange != newdata.LastStatusChange)
             {
                 this.LastStatusChange = newdata.LastStatusChange;
                 this.IsLastStatusChangeModified = true;
