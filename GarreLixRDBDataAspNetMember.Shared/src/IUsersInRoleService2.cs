@@ -4,9 +4,6 @@ using System.Collections.Generic;
 using System.ServiceModel;
 using System.ServiceModel.Web;
 
-using DB20Lib = GarreLix.RDB.Data.AspNetMember;
-using Model = GarreLix.RDB.Data.AspNetMember;
-
 namespace GarreLix.RDB.Data.AspNetMember
 {
 	/// <summary>
