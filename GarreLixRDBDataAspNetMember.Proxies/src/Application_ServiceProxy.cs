@@ -21,7 +21,7 @@ namespace GarreLix.RDB.Data.AspNetMember
             /// </summary>
             public Action<Exception> DelHandleError;
 
-            #region refreshing proxy
+            #region Constructors
             /// <summary>
             /// Uses the endpoint configuration named "HTTP" from the application config file.
             /// </summary>
@@ -30,7 +30,7 @@ namespace GarreLix.RDB.Data.AspNetMember
             public Application_ServiceProxy(Binding binding, EndpointAddress remoteAddress) : base(binding, remoteAddress) { }
             #endregion
 
-            #region TransportS
+            #region Service operations
 
             /***************************************/
             /*    SetInfo operations                                    */
@@ -516,7 +516,7 @@ namespace GarreLix.RDB.Data.AspNetMember
                 
             #endregion
             #endregion
-            #region collecting exception & refresh
+            #region Error handling
             /// <summary>
             /// Runs synchronously inside each catch block; a handler that throws will propagate its
             /// own exception to the caller.
