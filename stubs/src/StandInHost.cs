@@ -9,6 +9,9 @@ namespace GarreLix.RDB.Data.AspNetMember.StandIn
 {
     public class StandInHost : IDisposable
     {
+        // Mono keeps its HTTP listeners in one static table that is not safe for threads, so
+        // hosts that open or close at once (as in tests that run in parallel) take turns.
+        static readonly object ListenerTableLock = new object();
         readonly List<ServiceHost> _hosts = new List<ServiceHost>();
 
         public StandInHost(string baseAddress)
@@ -36,14 +39,16 @@ namespace GarreLix.RDB.Data.AspNetMember.StandIn
 
         public void Open()
         {
-            foreach (ServiceHost host in _hosts)
-                host.Open();
+            lock (ListenerTableLock)
+                foreach (ServiceHost host in _hosts)
+                    host.Open();
         }
 
         public void Dispose()
         {
-            foreach (ServiceHost host in _hosts)
-                host.Close();
+            lock (ListenerTableLock)
+                foreach (ServiceHost host in _hosts)
+                    host.Close();
         }
     }
 }
